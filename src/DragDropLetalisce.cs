@@ -57,47 +57,29 @@ public class DragDropLetalisce : MonoBehaviour
         if(Input.GetMouseButtonUp(0))
         {
             dragging = false;
-            // The five checks run in order, and each else branch sends the key back to its start
-            // position. This means only a coloured area checked last can keep the key at
-            // dropKvadra. For example, a red key over the red area is placed by the first check
-            // and then reset by the blue check.
+            // The first colour that covers places the key at dropKvadra; with none, it goes back
+            // to its start position.
             if(covering)
             {
                 transform.position = dropKvadra.transform.position;
                 kljucRdeca.SetActive(false);
                 rdec.SetBool("vRdecem", true);
-            }else
-            {
-                transform.position = startPosition;
-            }
-            if(coveringM)
+            }else if(coveringM)
             {
                 transform.position = dropKvadra.transform.position;
                 kljucRdeca.SetActive(false);
                 rdec.SetBool("vModrem", true);
-            }else
-            {
-                transform.position = startPosition;
-            }
-            if(coveringRo)
+            }else if(coveringRo)
             {
                 transform.position = dropKvadra.transform.position;
                 kljucRdeca.SetActive(false);
                 rdec.SetBool("vRoza", true);
-            }else
-            {
-                transform.position = startPosition;
-            }
-            if(coveringR)
+            }else if(coveringR)
             {
                 transform.position = dropKvadra.transform.position;
                 kljucRdeca.SetActive(false);
                 rdec.SetBool("vRumeni", true);
-            }else
-            {
-                transform.position = startPosition;
-            }
-            if(coveringZ)
+            }else if(coveringZ)
             {
                 transform.position = dropKvadra.transform.position;
                 kljucRdeca.SetActive(false);

@@ -18,6 +18,7 @@ public class ZaIxvoza : MonoBehaviour
     {
         draging = false;
         covering = false;
+        startPosition = transform.position;
         PlayerPrefs.SetInt("Tocke", 0);
     }
 
@@ -69,15 +70,15 @@ public class ZaIxvoza : MonoBehaviour
 
 
     /// <summary>
-    /// This throws if it is called before any trigger has been entered. The incremented value is
-    /// never written back to PlayerPrefs.
+    /// Before any trigger has been entered, trenutni is null and nothing is counted.
     /// </summary>
     public void Preveri()
     {
-        if(dropArea.gameObject == trenutni.gameObject)
+        if(dropArea == trenutni)
         {
             tocke = PlayerPrefs.GetInt("Tocke");
             tocke++;
+            PlayerPrefs.SetInt("Tocke", tocke);
             Debug.Log("tuki sem");
         }
     }

@@ -28,11 +28,11 @@ public class profil : MonoBehaviour
         
     }
     /// <summary>
-    /// The running total is not reset here. Pressing the button again adds the same amounts again.
-    /// A form with every field filled scores 0 (−8 + 8).
+    /// Each press scores the form as it stands. A form with every field filled scores 0 (−8 + 8).
     /// </summary>
     public void Done()
     {
+        sestevekTock = 0;
         if(Naslov.text.Length > 0)
         {
             sestevekTock -= 3;
