@@ -13,7 +13,7 @@ namespace UnityEngine
         public static List<GameObject> objects = new List<GameObject>();
         public static string scene;
         internal static string next;
-        public static int frame;
+        internal static int frame;
         public static bool quit;
         public static Vector3 mouse;
         public static bool down;
