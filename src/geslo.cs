@@ -17,8 +17,8 @@ public class geslo : MonoBehaviour
     public GameObject oscar;
     public Text pojasnilo;
 
-    string malecrke = "abcčdefghijklmnoprsštuvzžxy";
-    string velikecrke = "ABCČDEFGHIJKLMNOPRSŠTUVZŽXY";
+    string malecrke = "abcčdefghijklmnopqrsštuvwzžxy";
+    string velikecrke = "ABCČDEFGHIJKLMNOPQRSŠTUVWZŽXY";
     // Start is called before the first frame update
     void Start()
     {

@@ -155,6 +155,8 @@ public class GameTests
         Assert.Contains("potreboval: 0dni", Igraj("Geslo", "click potrdi"));
         Assert.Equal(0, PlayerPrefs.GetInt("TockeGeslo"));
         Assert.Contains("potreboval: 10675199116dni", Igraj("Geslo", "type Vpis abcdefghijABCDEFGHIJ1234", "click potrdi"));
+        Assert.Contains("potreboval: 0dni", Igraj("Geslo", "type Vpis qwerty", "click potrdi"));
+        Assert.Equal(1, PlayerPrefs.GetInt("TockeGeslo"));
     }
 
     [Fact]
