@@ -32,7 +32,7 @@ public class DialogiIzbolsano : MonoBehaviour
     {
         // The scene loads only when the last panel is already showing. Each earlier click moves
         // one panel forward.
-        if(trenutni == (Pogovor.Count) - 1)
+        if(trenutni == Pogovor.Count - 1)
         {
             SceneManager.LoadScene(imescene);
         }else

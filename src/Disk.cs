@@ -28,7 +28,7 @@ public class Disk : MonoBehaviour
         cas = Time.time;
         zacetniCas = Time.time;
         // At this point the remaining time is 40.
-        ura.text = ((40f - Time.time + zacetniCas)).ToString();
+        ura.text = (40f - Time.time + zacetniCas).ToString();
     }
     void FixedUpdate()
     {
@@ -40,7 +40,7 @@ public class Disk : MonoBehaviour
         {
             SceneManager.LoadScene("VirusiPovratna");
         }
-        ura.text= "Preostanek časa: " + Mathf.Round((40f - Time.time + zacetniCas)).ToString();
+        ura.text= "Preostanek časa: " + Mathf.Round(40f - Time.time + zacetniCas).ToString();
         moveX = Input.GetAxisRaw("Horizontal");
         disk.velocity = new Vector2(moveX, 0) * speed;
         // A new virus spawns every 2 seconds or more, at a whole-number x from -8 to 8
@@ -49,7 +49,7 @@ public class Disk : MonoBehaviour
         {
             cas = Time.time;
             indeks = Random.Range(0, virusi.Count);
-            Vector3 spawnerPosition = new Vector3((float)Random.Range(-8, 9), 8f, 0f);
+            Vector3 spawnerPosition = new Vector3(Random.Range(-8, 9), 8f, 0f);
             Instantiate(virusi[indeks],spawnerPosition, Quaternion.identity);
         }
         // Wall segments show the current score. With a score of 3, zid[0] to zid[2] are active. A
